@@ -1,0 +1,4 @@
+// Stand-in for the engine's UI text.
+namespace UnityEngine.UI;
+
+public class Text : MonoBehaviour;
