@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine.
+// A stand-in for the engine.
 using System;
 using System.Collections.Generic;
 using System.Linq;
