@@ -15,7 +15,7 @@ public class PlayerMovement : MonoBehaviour
     /// Cooldown in seconds between lane changes. Starting at 0.15 also blocks input for the first
     /// 0.15 seconds.
     /// </summary>
-    private float stop = 0.15f;
+    private float cooldown = 0.15f;
 
     private AudioSource crashAudio;
     private Animator animator;
@@ -29,24 +29,24 @@ public class PlayerMovement : MonoBehaviour
 
     void Update()
     {
-        stop -= Time.deltaTime;
+        cooldown -= Time.deltaTime;
         transform.position = Vector3.MoveTowards(transform.position, targetPos, speed * Time.deltaTime);
 
         // The bounds check the current x, not the target. With ±2 limits and 3-unit steps, a car
         // starting at x=0 reaches only -3, 0 or 3.
-        if (Input.GetKeyDown(KeyCode.AltGr) && transform.position.x < maxRight && stop <= 0)
+        if (Input.GetKeyDown(KeyCode.AltGr) && transform.position.x < maxRight && cooldown <= 0)
         {
             animator.SetTrigger("Right");
             // The target comes from the current position, so a press mid-move shifts from wherever
             // the car is.
             targetPos = new Vector3(transform.position.x + deltaMove, transform.position.y, transform.position.z);
-            stop = 0.15f;
+            cooldown = 0.15f;
         }
-        else if (Input.GetKeyDown(KeyCode.LeftAlt) && transform.position.x > maxLeft && stop <= 0)
+        else if (Input.GetKeyDown(KeyCode.LeftAlt) && transform.position.x > maxLeft && cooldown <= 0)
         {
             animator.SetTrigger("Left");
             targetPos = new Vector3(transform.position.x - deltaMove, transform.position.y, transform.position.z);
-            stop = 0.15f;
+            cooldown = 0.15f;
         }
 
         // cautionLife defaults to zero, so the warning is hidden from the first frame until a hit.
